@@ -46,6 +46,18 @@ namespace R
         {
             return false;
         }
+
+        /// <summary>
+        /// Selects and marks out the curve at the mouse-down point; a click away from any curve
+        /// clears the selection.
+        /// </summary>
+        protected bool selectCurveAtStart()
+        {
+            Point p = curveEditor.getClosest(curveEditor.XStart, curveEditor.YStart);
+            curveEditor.SelectedIndex = -1;
+            curveEditor.CurveSelected = false;
+            return p.X != -1 && curveEditor.markOutCurve(curveEditor.getCurveIndex(p.X, p.Y), true);
+        }
     }
 
     /// <summary>

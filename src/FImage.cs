@@ -110,6 +110,12 @@ namespace R
             fastImage[x, y] = gray;
         }
 
+        public byte this[int x, int y]
+        {
+            get { return fastImage[x, y]; }
+            set { fastImage[x, y] = value; }
+        }
+
         public bool isWhite(int x, int y)
         {
             // Strictly greater than the threshold, so a value equal to it counts as not white.

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using GeometryPrimitives;
 
 namespace R
 {
@@ -24,7 +23,7 @@ namespace R
             pixelSizeField.Text = project.MPP.ToString();
         }
 
-        public void setImage(GeometryPrimitives.FImage image )
+        public void setImage(FImage image )
         {
             if ( image != null )
             {
