@@ -1,0 +1,38 @@
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace R.Tests
+{
+	public class MainWindowTests
+	{
+		[Fact]
+		public void OpensWithEmptyGifInBothPanes()
+		{
+			Desk.NewWorkFolder();
+			Form1 form = new Form1();
+			Assert.Equal("Restorer", form.Text);
+			Assert.Equal("File Processing Scenario", form.Menu.MenuItems[0].Text + " " + form.Menu.MenuItems[1].Text + " " + form.Menu.MenuItems[2].Text);
+			foreach (string pane in new[] { "picOriginal", "picProcessed" })
+				Assert.Equal(new Size(1, 1), ((PictureBox)Desk.Find(form, pane)).Image.Size);
+			Assert.Equal("no image loaded", Desk.Find(form, "originalFilenameLabel").Text);
+			Assert.Equal("no image loaded", Desk.Find(form, "processedFilenameLabel").Text);
+		}
+
+		[Fact]
+		public void InvertSavesTaggedFileAndShowsIt()
+		{
+			Desk.NewWorkFolder();
+			Form1 form = new Form1();
+			Desk.Open(form, Desk.Save(Desk.Gray(6, 4, (x, y) => 10), "fringes.bmp"));
+			Assert.Equal("fringes.bmp", Desk.Find(form, "originalFilenameLabel").Text);
+
+			Desk.Click(form, "Processing", "Invert");
+
+			Assert.Equal(245, Desk.Load("[in]fringes.bmp")[5, 3]);
+			Assert.Equal("[in]fringes.bmp", Desk.Find(form, "processedFilenameLabel").Text);
+			Assert.Equal(245, Desk.At(((PictureBox)Desk.Find(form, "picProcessed")).Image, 0, 0));
+		}
+	}
+}
