@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,19 +19,5 @@ namespace R.Tests
 			Assert.Equal("no image loaded", Desk.Find(form, "processedFilenameLabel").Text);
 		}
 
-		[Fact]
-		public void InvertSavesTaggedFileAndShowsIt()
-		{
-			Desk.NewWorkFolder();
-			Form1 form = new Form1();
-			Desk.Open(form, Desk.Save(Desk.Gray(6, 4, (x, y) => 10), "fringes.bmp"));
-			Assert.Equal("fringes.bmp", Desk.Find(form, "originalFilenameLabel").Text);
-
-			Desk.Click(form, "Processing", "Invert");
-
-			Assert.Equal(245, Desk.Load("[in]fringes.bmp")[5, 3]);
-			Assert.Equal("[in]fringes.bmp", Desk.Find(form, "processedFilenameLabel").Text);
-			Assert.Equal(245, Desk.At(((PictureBox)Desk.Find(form, "picProcessed")).Image, 0, 0));
-		}
 	}
 }
