@@ -383,8 +383,6 @@ namespace R
 		public int getFirstXByY(int y)
 		{
 			int res = -1;
-			// A y inside the bounding box whose row has no entry in someDots makes this cast
-			// throw.
 			if(topLeft.Y <= y && botRght.Y >= y)
 				res = (int)someDots[y];
 			return res;
@@ -432,10 +430,13 @@ namespace R
 			topLeft.Y += dy;
 			botRght.Y += dy;
 
-			// Only the box and the dots move. someDots still holds the x values and rows from when
-			// the curve was built.
+			// The box, the dots and the first x of each row in someDots move together.
 			for(int i = 0; i < dots.Count; i++)
 				dots[i] = new Point(((Point)(dots[i])).X + dx, ((Point)(dots[i])).Y + dy);
+			Hashtable moved = new Hashtable();
+			foreach(DictionaryEntry row in someDots)
+				moved.Add((int)row.Key + dy, (int)row.Value + dx);
+			someDots = moved;
 		}
 
 		public void restore()

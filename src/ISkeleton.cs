@@ -377,8 +377,6 @@ namespace R
                     allLines += blackness;
                     blackness = 0;
                     isBlack = false;
-
-                    fringeAmount ++;
                 }
 
                 form.performStep();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -75,14 +76,36 @@ namespace R.Tests
 		/// </summary>
 		public static void Open(Form form, string path)
 		{
-			WhenShown("Loading pictures", delegate(Form dialog)
-			{
-				List<Control> controls = All(dialog);
-				foreach (Control c in controls)
-					if (c is ComboBox && c.Text == "") c.Text = path;
-				foreach (Control c in controls)
-					if (c is Button && c.Text == "Open") ((Button)c).PerformClick();
-			}, delegate { Click(form, "File", "Open"); });
+			WhenShown("Loading pictures", delegate(Form dialog) { Answer(dialog, path, "Open"); }, delegate { Click(form, "File", "Open"); });
+		}
+
+		/// <summary>
+		/// Types the path into a file dialog's file name box and presses its button.
+		/// </summary>
+		public static void Answer(Form dialog, string path, string button)
+		{
+			List<Control> controls = All(dialog);
+			foreach (Control c in controls)
+				if (c is ComboBox && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList) c.Text = path;
+			foreach (Control c in controls)
+				if (c is Button && c.Text == button) ((Button)c).PerformClick();
+		}
+
+		/// <summary>
+		/// Raises a control's event the way the windowing system does, through its protected On
+		/// method, e.g. Raise(picture, "OnMouseDown", args).
+		/// </summary>
+		public static void Raise(Control control, string onEvent, EventArgs args)
+		{
+			control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
+		}
+
+		/// <summary>
+		/// A private field of a window, read to check what its controls did.
+		/// </summary>
+		public static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 		}
 
 		/// <summary>
@@ -94,13 +117,15 @@ namespace R.Tests
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
-				foreach (Form dialog in Application.OpenForms)
-					if (dialog.Text == title && dialog.Visible)
-					{
-						timer.Stop();
-						use(dialog);
-						return;
-					}
+				// The newest window with that title is the dialog.
+				Form dialog = null;
+				foreach (Form open in Application.OpenForms)
+					if (open.Text == title && open.Visible)
+						dialog = open;
+				if (dialog == null)
+					return;
+				timer.Stop();
+				use(dialog);
 			};
 			timer.Start();
 			show();

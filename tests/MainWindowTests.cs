@@ -18,6 +18,5 @@ namespace R.Tests
 			Assert.Equal("no image loaded", Desk.Find(form, "originalFilenameLabel").Text);
 			Assert.Equal("no image loaded", Desk.Find(form, "processedFilenameLabel").Text);
 		}
-
 	}
 }

@@ -80,18 +80,24 @@ namespace R.Tests
 		[Fact]
 		public void MorphologyAndCenterlineWorkOnBrightBands()
 		{
-			// Two bands eight pixels wide, at x = 8..15 and 28..35.
-			Form1 form = Opened(44, 12, (x, y) => (x >= 8 && x < 16) || (x >= 28 && x < 36) ? 255 : 0);
+			// Two bands eight pixels wide, at x = 8..15 and at the right edge, 36..43.
+			Form1 form = Opened(44, 12, (x, y) => (x >= 8 && x < 16) || x >= 36 ? 255 : 0);
 
-			// A quarter of the measured band width, 2, is taken off each side or added to it.
+			// A quarter of the mean band width, 2, is taken off each side or added to it.
 			byte[] eroded = Row(form, "Erode", "[er]", 6);
 			Assert.Equal(new byte[] { 0, 0, 255, 255, 255, 255, 0, 0 }, new ArraySegment<byte>(eroded, 8, 8));
 			byte[] sunk = Row(form, "Sink", "[si]", 6);
 			Assert.Equal(new byte[] { 0, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 0 }, new ArraySegment<byte>(sunk, 5, 14));
 
-			foreach (byte[] line in new[] { Row(form, "Centerline", "[ce]", 6), Row(form, "Skeleton scenario", "[ss]", 6) })
-				for (int x = 0; x < 44; x++)
-					Assert.Equal(x == 12 || x == 32 ? 255 : 0, line[x]);
+			// The middle of each run; the scenario's dilation first blackens the image's frame, which
+			// takes the last column off the right band.
+			byte[] centerline = Row(form, "Centerline", "[ce]", 6);
+			byte[] scenario = Row(form, "Skeleton scenario", "[ss]", 6);
+			for (int x = 0; x < 44; x++)
+			{
+				Assert.Equal(x == 12 || x == 40 ? 255 : 0, centerline[x]);
+				Assert.Equal(x == 12 || x == 39 ? 255 : 0, scenario[x]);
+			}
 		}
 
 		[Fact]
