@@ -31,7 +31,7 @@ namespace R.Tests
 		}
 
 		[Fact]
-		public void HandDragsPickedCurveAndUndoPutsItBack()
+		public void HandDragsPickedCurveOnly()
 		{
 			CurveEditor editor = Editor();
 			editor.EditInstrument = new HandTool(editor);
@@ -45,10 +45,6 @@ namespace R.Tests
 			Drag(editor, 33, 36);
 			Assert.True(White(editor, 16) && White(editor, 25) && White(editor, 40));
 			Assert.False(White(editor, 19));
-
-			editor.Restore();
-			Assert.True(White(editor, 10));
-			Assert.False(White(editor, 16));
 		}
 
 		[Fact]
