@@ -84,6 +84,14 @@ namespace R.Tests
 		/// </summary>
 		public static void Answer(Form dialog, string path, string button)
 		{
+			// Mono's file dialog draws the folder's images on a thread that waits for the dialog, and
+			// a button pressed before it is done locks both; a person never presses that fast.
+			DateTime until = DateTime.Now.AddMilliseconds(500);
+			while (DateTime.Now < until)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
 			List<Control> controls = All(dialog);
 			foreach (Control c in controls)
 				if (c is ComboBox && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList) c.Text = path;
@@ -109,10 +117,12 @@ namespace R.Tests
 		}
 
 		/// <summary>
-		/// Runs show, which opens a modal dialog, and uses that dialog with use once it is up.
+		/// Runs show, which opens a modal dialog, and uses that dialog with use once it is up. A
+		/// failure in use closes the dialog and is thrown once show returns.
 		/// </summary>
 		public static void WhenShown(string title, Action<Form> use, Action show)
 		{
+			Exception failure = null;
 			Timer timer = new Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate
@@ -125,11 +135,21 @@ namespace R.Tests
 				if (dialog == null)
 					return;
 				timer.Stop();
-				use(dialog);
+				try
+				{
+					use(dialog);
+				}
+				catch (Exception e)
+				{
+					failure = e;
+					dialog.Close();
+				}
 			};
 			timer.Start();
 			show();
 			timer.Dispose();
+			if (failure != null)
+				throw failure;
 		}
 
 		static List<Control> All(Control parent)
