@@ -37,7 +37,7 @@ namespace R.Tests
 			Desk.Raise(picture, onEvent, new MouseEventArgs(MouseButtons.Left, 1, px, py, 0));
 		}
 
-		public static void Drag(UserEdit edit, int x0, int y0, int x1, int y1)
+		internal static void Drag(UserEdit edit, int x0, int y0, int x1, int y1)
 		{
 			Mouse(edit, "OnMouseDown", x0, y0);
 			Mouse(edit, "OnMouseMove", x1, y1);
