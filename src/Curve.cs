@@ -282,7 +282,8 @@ namespace R
 
 				//The reference point.
 				if(isReference && markOut)
-					g.DrawEllipse(new Pen(Color.Yellow), refPoint.X - 2, refPoint.Y - 2, 4, 4);
+					using(Pen yellow = new Pen(Color.Yellow))
+						g.DrawEllipse(yellow, refPoint.X - 2, refPoint.Y - 2, 4, 4);
 
 				for(int i =0; i<dots.Count; i++)
 				{
@@ -292,9 +293,11 @@ namespace R
 					// of the curve.
 					if(markOut && ((Math.Abs(((Point)(dots[i])).Y - topLeft.Y) == 0) || ( Math.Abs(((Point)(dots[i])).Y - botRght.Y) == 0)))
 					{
-						g.DrawEllipse(new Pen(Color.Khaki), ((Point)(dots[i])).X - 3, ((Point)(dots[i])).Y - 3, 6, 6);
+						using(Pen khaki = new Pen(Color.Khaki))
+							g.DrawEllipse(khaki, ((Point)(dots[i])).X - 3, ((Point)(dots[i])).Y - 3, 6, 6);
 					}
 				}
+				g.Dispose();
                 
 				return bmpToDraw;
 			}
@@ -314,8 +317,9 @@ namespace R
 				{
 					if(((Point)(dots[i])).Y == topLeft.Y || ((Point)(dots[i])).Y == botRght.Y)
 					{
-						Graphics g = Graphics.FromImage(bmpToDraw);
-						g.DrawEllipse(new Pen(Color.Red), ((Point)(dots[i])).X - 3 + dx, ((Point)(dots[i])).Y - 3 + dy, 6, 6);
+						using(Graphics g = Graphics.FromImage(bmpToDraw))
+						using(Pen red = new Pen(Color.Red))
+							g.DrawEllipse(red, ((Point)(dots[i])).X - 3 + dx, ((Point)(dots[i])).Y - 3 + dy, 6, 6);
 					}
 					// Only every fifth dot is drawn, giving a dotted preview.
 					if(i % 5 == 0)
@@ -339,10 +343,13 @@ namespace R
 				{
 					if(((Point)(dots[i])).Y == botRght.Y)
 					{
-						Graphics g = Graphics.FromImage(bmpToDraw);
-						g.DrawLine(new Pen(Color.Red), ((Point)(dots[i])).X, ((Point)(dots[i])).Y, ((Point)(dots[i])).X + dx, ((Point)(dots[i])).Y + dy);
-						g.DrawEllipse(new Pen(Color.Red), ((Point)(dots[i])).X - 3, ((Point)(dots[i])).Y - 3, 6, 6);
-						g.DrawEllipse(new Pen(Color.Red), ((Point)(dots[i])).X + dx - 3, ((Point)(dots[i])).Y + dy - 3, 6, 6);
+						using(Graphics g = Graphics.FromImage(bmpToDraw))
+						using(Pen red = new Pen(Color.Red))
+						{
+							g.DrawLine(red, ((Point)(dots[i])).X, ((Point)(dots[i])).Y, ((Point)(dots[i])).X + dx, ((Point)(dots[i])).Y + dy);
+							g.DrawEllipse(red, ((Point)(dots[i])).X - 3, ((Point)(dots[i])).Y - 3, 6, 6);
+							g.DrawEllipse(red, ((Point)(dots[i])).X + dx - 3, ((Point)(dots[i])).Y + dy - 3, 6, 6);
+						}
 						break;
 					}
 				}
@@ -360,8 +367,9 @@ namespace R
 				{
 					if(((Point)(dots[i])).Y == botRght.Y)
 					{
-						Graphics g = Graphics.FromImage(bmpToDraw);
-						g.DrawLine(new Pen(Color.FromArgb(255,255,255)), ((Point)(dots[i])).X, ((Point)(dots[i])).Y, x, y);
+						using(Graphics g = Graphics.FromImage(bmpToDraw))
+						using(Pen white = new Pen(Color.FromArgb(255,255,255)))
+							g.DrawLine(white, ((Point)(dots[i])).X, ((Point)(dots[i])).Y, x, y);
 						break;
 					}
 				}

@@ -137,6 +137,8 @@ namespace R{
             x=newx-1;
           }
         }
+      // The bitmaps of the previous image are released; the caller shows the new ones.
+      if(grayImage!=null){grayImage.Dispose();userImage.Dispose();}
       grayImage=BuildGrayImage();
       userImage=new Bitmap(grayImage);
       //initializa right panel
@@ -210,17 +212,22 @@ namespace R{
       gr.SmoothingMode=System.Drawing.Drawing2D.SmoothingMode.HighQuality;
       gr.InterpolationMode=System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
       Pen pen=new Pen(Color.Black);
+      SolidBrush brush=new SolidBrush(Color.Black);
       // The outline plus the fill of width-1 by height-1 together paint every pixel black. A new
       // Bitmap is otherwise transparent.
       gr.DrawRectangle(pen,0,0,width-1,height-1);
-      gr.FillRectangle(new SolidBrush(Color.Black),0,0,width-1,height-1);
+      gr.FillRectangle(brush,0,0,width-1,height-1);
+      gr.Dispose();pen.Dispose();brush.Dispose();
       ProgressForm progForm=new ProgressForm();
       progForm.Title="Vectorize curves";
       progForm.reset(curves.Count);
       progForm.Open();
       for(int i=0;i<curves.Count;i++){
-        // Draw returns the bitmap to use next, so its result must replace grayImg.
-        grayImg=((Curve)curves[i]).Draw(grayImg,Color.White,false);
+        // Draw returns the bitmap to use next, so its result must replace grayImg, and the one
+        // it was drawn from is released.
+        Bitmap drawn=((Curve)curves[i]).Draw(grayImg,Color.White,false);
+        grayImg.Dispose();
+        grayImg=drawn;
         progForm.performStep();
       }
       progForm.Close();
@@ -270,13 +277,17 @@ namespace R{
     /// <returns></returns>
     public bool PreDrawConnector(int x0,int y0,int xE,int yE){
       // The red preview goes on a copy. grayImage, which later detection reads, is left untouched.
+      // The previous preview is released, as the caller shows the new one in its place.
+      userImage.Dispose();
       userImage=new Bitmap(grayImage);
       Graphics grapk=Graphics.FromImage(userImage);
+      Pen red=new Pen(Color.Red);
       //user image is not important  and permanent
       //important mutable image is graph ony!!!
-      grapk.DrawLine(new Pen(Color.Red),x0,y0,xE,yE);
-      grapk.DrawEllipse(new Pen(Color.Red),x0-3,y0-3,6,6);
-      grapk.DrawEllipse(new Pen(Color.Red),xE-3,yE-3,6,6);
+      grapk.DrawLine(red,x0,y0,xE,yE);
+      grapk.DrawEllipse(red,x0-3,y0-3,6,6);
+      grapk.DrawEllipse(red,xE-3,yE-3,6,6);
+      grapk.Dispose();red.Dispose();
       return true;
     }
 
@@ -290,9 +301,11 @@ namespace R{
     /// <returns></returns>
     public bool DrawConnector(int x0,int y0,int xE,int yE){
       Graphics grPik=Graphics.FromImage(grayImage);
+      Pen white=new Pen(Color.FromArgb(255,255,255));
       // Pure white keeps the connector above WHITE_THRESH, so it counts as curve pixels when the
       // gray image is scanned again.
-      grPik.DrawLine(new Pen(Color.FromArgb(255,255,255)),x0,y0,xE,yE);
+      grPik.DrawLine(white,x0,y0,xE,yE);
+      grPik.Dispose();white.Dispose();
       graycache2userImage();
       return true;
     }
@@ -310,6 +323,7 @@ namespace R{
     /// so that grayImage would be intact
     /// </summary>
     public void  graycache2userImage(){
+      userImage.Dispose();
       userImage=new Bitmap(grayImage);
     }
 
@@ -335,6 +349,7 @@ namespace R{
     /// <returns>is creation of result image succesfull</returns>
     public bool PreDrawCurve(int index,int dx,int dy){
       if(index>=0){
+        userImage.Dispose();
         userImage=((Curve)curves[index]).PreDraw(grayImage,dx,dy);
         return true;
       }
@@ -349,7 +364,11 @@ namespace R{
     public bool DrawRectangle(){
       Bitmap res=new Bitmap(grayImage);
       Graphics gr=Graphics.FromImage(res);
-      gr.DrawRectangle(new Pen(Color.Orange),x0,y0,xE-x0,yE-y0);
+      Pen orange=new Pen(Color.Orange);
+      gr.DrawRectangle(orange,x0,y0,xE-x0,yE-y0);
+      gr.Dispose();orange.Dispose();
+      // The previous rectangle is released, as the caller shows the new one in its place.
+      userImage.Dispose();
       userImage=res;
       return true;
     }
@@ -364,6 +383,7 @@ namespace R{
       //just delete it from list
       curves.RemoveAt(SelectedIndex);
       // now rebuilt image
+      grayImage.Dispose();userImage.Dispose();
       grayImage=BuildGrayImage();
       // RemoveAt shifts every later curve down one index, so the stored selection can no longer be
       // used and is cleared.
@@ -483,6 +503,7 @@ namespace R{
 
     public void Restore(){
       for(int i=0;i<curves.Count;i++)        ((Curve)curves[i]).restore();
+      grayImage.Dispose();userImage.Dispose();
       grayImage=BuildGrayImage();
       userImage=new Bitmap(grayImage);
     }

@@ -81,6 +81,7 @@ namespace R
                 for (int x = 0; x < width; x++)
                     for (int y = 0; y < height; y++)
                         fastImage[x, y] = bmp.GetPixel(x, y).R;
+                bmp.Dispose();
             }
         }
 
@@ -190,6 +191,7 @@ namespace R
                     for (int x = 0; x < width; x++)
                         for (int y = 0; y < height; y++)
                             fastImage[x, y] = BMP.GetPixel(x, y).R;
+                    BMP.Dispose();
                 }
             }
         }

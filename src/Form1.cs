@@ -432,6 +432,7 @@ namespace R
 			// placeholder picture.
 			ued.setImage(new FImage(picProcessed.Image));
 			ued.ShowDialog();
+			ued.Dispose();
 		}
 
 		private void openDocumentHandler(Object sender, EventArgs ea)

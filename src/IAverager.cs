@@ -243,7 +243,7 @@ namespace R
 			progress.Close();
 			//Calculating median == appropriate division criteria
 			int cleft = 0; //counters summ to the left from MaxDD
-			int num = width*height*DIRSNUM; //points number
+			int num = (width-2*SMOOTHER_OFFSET)*(height-2*SMOOTHER_OFFSET)*DIRSNUM; //points number, as counted above
 			for (int i=0; i<255; i++) 
 			{
 				if (Math.Abs(cleft*2 - num) < Math.Abs((cleft+counters[i])*2 - num))
@@ -346,11 +346,11 @@ namespace R
 
 		/// <summary>
 		/// This returns the position of the first brightest in-image pixel on the line. Ties keep
-		/// the earlier point.
+		/// the earlier point, and a line with no pixel above zero gives the center.
 		/// </summary>
 		public Point directionMax(FImage image, int dirIndex, int length, Point center)
 		{
-			Point result = new Point(image[center.X,center.Y]);
+			Point result = new Point(center.X, center.Y);
 			byte ret = 0;
 			byte cur = 0;
 			Point next = ((Setter)setters[dirIndex])(center, length);

@@ -20,7 +20,7 @@ namespace R
 
         /// <summary>
         /// Width and height are swapped for the result, and each source pixel (r, c) is written to
-        /// (c, r).
+        /// (Height - 1 - c, r), so the top row becomes the right column.
         /// </summary>
         public static FImage rotateClockwise(FImage image)
         {
@@ -30,7 +30,7 @@ namespace R
             {
                 for (int c = 0; c < image.Height; c++)
                 {
-                    retImage.set(c, r, image.get(r, c));                    
+                    retImage.set(image.Height - 1 - c, r, image.get(r, c));                    
                 }
             }
 
@@ -159,8 +159,8 @@ namespace R
             FImage retImage = new FImage(image.Width, image.Height);
 
             // add black borders - sinking is logically opposite of erode, so to match erode's matrix behaviour
-            // (matrix out of range = black = 0) we do the same
-            image = blackBorder(image, 1);
+            // (matrix out of range = black = 0) we do the same, on a copy so the caller's image stays as it was
+            image = blackBorder(new FImage(image.FastImage), 1);
 
 
 
@@ -466,6 +466,8 @@ namespace R
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 
             g.DrawImage(img.Img, new Rectangle(0, 0, img.Width, img.Height), 0, 0, img.Width, img.Height, GraphicsUnit.Pixel, attributes);
+            g.Dispose();
+            attributes.Dispose();
 
 
 
@@ -491,6 +493,7 @@ namespace R
                     retr[i, j] = btm.GetPixel(i, j).R;
                 }
             }
+            btm.Dispose();
 
             return retr;
         }
@@ -582,8 +585,8 @@ namespace R
                 }
             }
             // The result is (max - min) / (max + min). For example, min 50 and max 150 give 100 /
-            // 200 = 0.5.
-            return Math.Abs((double)(max - min) / (max + min));
+            // 200 = 0.5. An all-black image has no contrast, 0.
+            return (max + min) == 0 ? 0 : Math.Abs((double)(max - min) / (max + min));
         }
 
 

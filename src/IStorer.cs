@@ -27,10 +27,13 @@ namespace R
 
 		public static void storeImage(Image img, string path){
 			try{
-				// Always saves as BMP whatever the extension; failures are swallowed silently.
+				// Always saves as BMP whatever the extension; a failure is passed on to the caller
+				// with the path that could not be written.
 				img.Save(path, ImageFormat.Bmp);
 			}
-			catch(Exception){}
+			catch(Exception e){
+				throw new IOException("Can't save the image to " + path, e);
+			}
 		}
 	}
 }

@@ -48,6 +48,7 @@ namespace R
             {
                 curveIndexSpin.Minimum = 1;
                 curveIndexSpin.Maximum = count;
+                curveIndexSpin.Visible = true;
             }else
                 curveIndexSpin.Visible = false;
         }
@@ -186,6 +187,7 @@ namespace R
             {
                 if (curveEditor.EditInstrument.postAction())
                     pictureArea.Image = curveEditor.ResultBmp;
+                refreshCurveCount(curveEditor.Count);
             }
         }
 
@@ -207,6 +209,7 @@ namespace R
         {
             if (curveEditor.DiscardAllChanges())
                 pictureArea.Image = curveEditor.ResultBmp;
+            refreshCurveCount(curveEditor.Count);
         }
 
         private void button2_Click(object sender, EventArgs e)
@@ -222,14 +225,15 @@ namespace R
         private void aField_TextChanged(object sender, EventArgs e)
         {
             // All four setup fields share this rule. Only a positive number is stored. Text that
-            // doesn't parse, zero or a negative value puts the stored value back, which raises
-            // TextChanged once more with valid text.
+            // doesn't parse or a negative value puts the stored value back, which raises
+            // TextChanged once more with valid text. Zero is kept in the field but not stored, as
+            // it begins a value below one such as 0.5.
             try
             {
                 double val = double.Parse(((TextBox)sender).Text);
                 if (val > 0)
                     project.A = val;
-                else
+                else if (val < 0)
                     ((TextBox)sender).Text = project.A.ToString();
             }
             catch(Exception)
@@ -246,7 +250,7 @@ namespace R
                 double val = double.Parse(((TextBox)sender).Text);
                 if (val > 0)
                     project.LScreen = val;
-                else
+                else if (val < 0)
                     ((TextBox)sender).Text = project.LScreen.ToString();
             }
             catch (Exception)
@@ -263,7 +267,7 @@ namespace R
                 double val = double.Parse(((TextBox)sender).Text);
                 if (val > 0)
                     project.XMultiplier = val;
-                else
+                else if (val < 0)
                     ((TextBox)sender).Text = project.XMultiplier.ToString();
             }
             catch (Exception)
@@ -280,7 +284,7 @@ namespace R
                 double val = double.Parse(((TextBox)sender).Text);
                 if (val > 0)
                     project.MPP = val;
-                else
+                else if (val < 0)
                     ((TextBox)sender).Text = project.MPP.ToString();
             }
             catch (Exception)

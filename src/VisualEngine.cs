@@ -36,6 +36,7 @@ namespace R{
 			if (curves==null || refIndex<0) return false;
 			cropW=cropWidth;
 			cropH=cropHeight;
+			fieldMin=double.MaxValue; fieldMax=double.MinValue;
 			field=new double[cropW, cropH];
 			darken();
 			estimateRefValues(curves, refIndex);
@@ -91,7 +92,7 @@ namespace R{
 			Curve tmp=(Curve)curves[refIndex];
 			ProgressForm pf=new ProgressForm();
 			pf.Title="Reference values";
-			pf.reset(tmp.Dots.Count);
+			pf.reset(field.GetLength(1));
 			pf.Open();
 			Point refPoint=tmp.RefPoint;	    
 			int xx=0;
@@ -115,7 +116,7 @@ namespace R{
 		}
 
 		private int findLeft(int x, int y){
-			for(int i=x-1;i>0;i--) 
+			for(int i=x-1;i>=0;i--) 
 				if(field[i,y]!=BACKGROUND_COLOR) return i;
 			return -1;
 		}
@@ -144,7 +145,7 @@ namespace R{
 					// we hawe detected an empty dot
 					int xl=findLeft(x,y);
 					int xr=findRight(x,y);
-					if (xl>0 && xr>0){
+					if (xl>=0 && xr>0){
 						double dl=x-xl;
 						double dr=xr-x;
 						double dlr=dl+dr;
@@ -152,10 +153,10 @@ namespace R{
 						//set by refresh
 						refresh(val);
 						newField[x,y]=val;
-					}else if(xl>0 || xr>0){
+					}else if(xl>=0 || xr>0){
 						// With a set cell on one side only, its value is copied, so the row edges
 						// stay flat.
-						newField[x,y]=(xl>0)?field[xl,y]:field[xr,y];
+						newField[x,y]=(xl>=0)?field[xl,y]:field[xr,y];
 					}else{
 						// still empty
 						newField[x,y]=BACKGROUND_COLOR;
@@ -229,7 +230,7 @@ namespace R{
 		// count up vertical angle
 		public double ver_angle(int x){
 			double result=0;
-			result=Math.Abs(field[x,yTop]-field[x, yBot])/(cropH*settings.MPP*settings.YMultiplier*settings.image2sample_coeff());
+			result=Math.Abs(field[x,yTop]-field[x, yBot])/(Height*settings.MPP*settings.YMultiplier*settings.image2sample_coeff());
 			return Math.Atan(result);
 		}
 

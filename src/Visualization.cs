@@ -163,6 +163,7 @@ namespace R
 			gr.SmoothingMode = SmoothingMode.AntiAlias;
 			gr.InterpolationMode = InterpolationMode.High;
 			gr.DrawImage(picArea.Image, 0, 0, th_w, th_h);
+			gr.Dispose();
 			// This unmarked copy is what both thumb boxes show before any cut line is drawn.
 			userThumb = new Bitmap(thumbnail);
 		}
@@ -183,7 +184,11 @@ namespace R
 			Graphics canvas = Graphics.FromImage(thumbmap);
 			canvas.SmoothingMode = SmoothingMode.AntiAlias;
 			canvas.InterpolationMode = InterpolationMode.High;
-			canvas.DrawLine(new Pen(Color.FromArgb(255, 0, 0)), px_cut_value, 0, px_cut_value, thumbmap.Height-1);
+			using (Pen pen = new Pen(Color.FromArgb(255, 0, 0)))
+				canvas.DrawLine(pen, px_cut_value, 0, px_cut_value, thumbmap.Height-1);
+			canvas.Dispose();
+			// The unmarked copy stays, since the other thumb box may still show it.
+			if (verThumbArea.Image != userThumb) verThumbArea.Image.Dispose();
 			verThumbArea.Image = (Image)thumbmap;
 		}
 
@@ -195,9 +200,11 @@ namespace R
 			Graphics canvas = Graphics.FromImage(thumbmap);
 			canvas.SmoothingMode = SmoothingMode.AntiAlias;
 			canvas.InterpolationMode = InterpolationMode.High;
-			// The horizontal cut row is counted up from the bottom of the thumbnail, so the line
-			// is drawn at Height minus the scaled row rather than at the scaled row itself.
-			canvas.DrawLine(new Pen(Color.FromArgb(255, 0, 0)), 0, thumbmap.Height-px_cut_value, thumbmap.Width-1, thumbmap.Height-px_cut_value);
+			// The cut row counts from the top, as the rows of the map and of the plotted cut do.
+			using (Pen pen = new Pen(Color.FromArgb(255, 0, 0)))
+				canvas.DrawLine(pen, 0, px_cut_value, thumbmap.Width-1, px_cut_value);
+			canvas.Dispose();
+			if (horThumbArea.Image != userThumb) horThumbArea.Image.Dispose();
 			horThumbArea.Image = (Image)thumbmap;
 		}
 

@@ -180,6 +180,14 @@ namespace R.Tests
 			Assert.Equal(new[] { 0.0001, 0.2, 2, 1e-5 }, new[] { project.A, project.LScreen, project.XMultiplier, project.MPP });
 			Assert.Equal("0.0001", Desk.Find(edit, "aField").Text);
 			Assert.Equal("1E-05", Desk.Find(edit, "pixelSizeField").Text);
+
+			// A value below one is typed a character at a time, from its leading zero on.
+			Control lscreen = Desk.Find(edit, "lscreenField");
+			lscreen.Text = "0";
+			lscreen.Text += ".";
+			lscreen.Text += "5";
+			Assert.Equal(0.5, project.LScreen);
+			Assert.Equal("0.5", lscreen.Text);
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -64,6 +65,15 @@ namespace R.Tests
 			Assert.Equal(3, rotated.GetLength(0));
 			Assert.Equal(10, rotated.GetLength(1));
 			Assert.Equal(201, rotated[2, 8]);
+
+			// Turned clockwise, the top row becomes the right column.
+			Desk.Open(form, Desk.Save(Desk.Gray(2, 3, (x, y) => y == 0 ? 255 : 0), "top.bmp"));
+			Assert.Equal(new byte[,] { { 0, 0 }, { 0, 0 }, { 255, 255 } }, Run(form, "Processing", "Rotate", "[rt]top.bmp"));
+
+			// A result that can't be saved is reported, and the right side keeps the last result.
+			Directory.CreateDirectory("[in]top.bmp");
+			Assert.Throws<IOException>(() => Desk.Click(form, "Processing", "Invert"));
+			Assert.Equal("[rt]top.bmp", Desk.Find(form, "processedFilenameLabel").Text);
 		}
 
 		[Fact]

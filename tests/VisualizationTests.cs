@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -44,23 +46,42 @@ namespace R.Tests
 			Result(edit, "Visualization", delegate(Form view)
 			{
 				Assert.Equal(new System.Drawing.Size(EditorTests.W, EditorTests.H), ((PictureBox)Desk.Find(view, "picArea")).Image.Size);
-				((TrackBar)Desk.Find(view, "verBar")).Value = 18;
-				((TrackBar)Desk.Find(view, "horBar")).Value = 20;
+				((TrackBar)Desk.Find(view, "verBar")).Value = 32;
+				((TrackBar)Desk.Find(view, "horBar")).Value = 8;
 				foreach (string plot in new[] { "verPlotArea", "horPlotArea" })
 					Assert.NotNull(((PictureBox)Desk.Find(view, plot)).Image);
 				string angle = Desk.Find(view, "verAngleLabel").Text;
 				Assert.EndsWith("''", angle);
 				Assert.EndsWith("''", Desk.Find(view, "horAngleLabel").Text);
 
-				Desk.WhenShown("Save As", delegate(Form dialog) { Desk.Answer(dialog, saved, "Save"); }, delegate
+				// The vertical angle is the slope between the pattern's first and last rows, 3 and 36.
+				VisualEngine engine = Desk.Field<VisualEngine>(view, "engine");
+				double[,] field = Desk.Field<double[,]>(engine, "field");
+				double span = 33 * project.MPP * project.YMultiplier * project.image2sample_coeff();
+				Assert.Equal(System.Math.Atan(System.Math.Abs(field[32, 3] - field[32, 36]) / span), engine.ver_angle(32), 12);
+
+				// The horizontal cut's row is marked on the thumbnail counted from the top, as the
+				// map's rows are.
+				System.Drawing.Bitmap thumb = (System.Drawing.Bitmap)((PictureBox)Desk.Find(view, "horThumbArea")).Image;
+				System.Drawing.Color marked = thumb.GetPixel(thumb.Width / 2, thumb.Height * 8 / EditorTests.H);
+				Assert.True(marked.R > marked.G + 50);
+
+				System.Action<string> saveCut = delegate(string path)
 				{
-					LinkLabel link = (LinkLabel)Desk.Find(view, "vercut_savelabel");
-					Desk.Raise(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
-				});
+					Desk.WhenShown("Save As", delegate(Form dialog) { Desk.Answer(dialog, path, "Save"); }, delegate
+					{
+						LinkLabel link = (LinkLabel)Desk.Find(view, "vercut_savelabel");
+						Desk.Raise(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
+					});
+				};
+				saveCut(saved);
+				// A file that can't be created is reported.
+				Exception failure = Assert.Throws<TargetInvocationException>(() => saveCut(Path.Combine(saved + ".missing", "cut.txt")));
+				Assert.IsAssignableFrom<IOException>(failure.InnerException);
 				view.Close();
 
 				string[] lines = File.ReadAllLines(saved, Encoding.Default);
-				Assert.Equal("Vertical cut x-coordinate: 18px", lines[0]);
+				Assert.Equal("Vertical cut x-coordinate: 32px", lines[0]);
 				Assert.Equal(project.ToString().Split('\n'), new System.ArraySegment<string>(lines, 1, 8));
 				Assert.Equal("Average angle: " + angle, lines[9]);
 				Assert.Equal("0\t", lines[10].Substring(0, 2));

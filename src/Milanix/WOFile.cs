@@ -8,8 +8,8 @@ namespace Milanix
 		String          name;
 		BinaryWriter    binOut;
 		/// <summary>
-		/// This flag records whether the writer is still usable; any write failure clears it, and
-		/// later calls then skip closing.
+		/// This flag records whether the writer is still usable; any write failure closes the writer,
+		/// clears it and is passed on to the caller, and later calls then skip closing.
 		/// </summary>
 		bool            fileOk = false;
 
@@ -24,6 +24,7 @@ namespace Milanix
 			catch(Exception)
 			{
 				this.fileOk = false;
+				throw;
 			}
 		}
 
@@ -45,7 +46,8 @@ namespace Milanix
 			}
 			catch(Exception)
 			{
-				this.fileOk=false;
+				this.close();
+				throw;
 			}
 		}
 
@@ -57,7 +59,8 @@ namespace Milanix
 			}
 			catch(Exception)
 			{
-				this.fileOk=false;
+				this.close();
+				throw;
 			}
 		}
 

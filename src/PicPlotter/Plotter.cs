@@ -49,11 +49,11 @@ namespace PicPlotter
         {
             String msg = Math.Round(xValue, 1).ToString();
 
-            Font font = new Font("Arial", 8);
-            SolidBrush brush = new SolidBrush(Color.Gray);
-            // msg.Length * font.Size / 2 roughly centres the text on xCoord. It is an estimate
-            // from point size, not a measured string width.
-            painter.DrawString(msg, font, brush, xCoord - msg.Length * font.Size / 2, height - BORDER + 2 + (odd ? 0 : font.Height));
+            using (Font font = new Font("Arial", 8))
+            using (SolidBrush brush = new SolidBrush(Color.Gray))
+                // msg.Length * font.Size / 2 roughly centres the text on xCoord. It is an estimate
+                // from point size, not a measured string width.
+                painter.DrawString(msg, font, brush, xCoord - msg.Length * font.Size / 2, height - BORDER + 2 + (odd ? 0 : font.Height));
             odd = !odd;
         }
 
@@ -61,9 +61,9 @@ namespace PicPlotter
         {
             String msg = Math.Round(yValue, 1).ToString();
 
-            Font font = new Font("Arial", 8);
-            SolidBrush brush = new SolidBrush(Color.Gray);
-            painter.DrawString(msg, font, brush, xCoord - msg.Length * font.Size / 2, yCoord - 2 - font.Height);
+            using (Font font = new Font("Arial", 8))
+            using (SolidBrush brush = new SolidBrush(Color.Gray))
+                painter.DrawString(msg, font, brush, xCoord - msg.Length * font.Size / 2, yCoord - 2 - font.Height);
         }
 
         /// <summary>
@@ -87,12 +87,16 @@ namespace PicPlotter
             Graphics painter = Graphics.FromImage(imageBMP);
             painter.SmoothingMode = SmoothingMode.AntiAlias;
 
-            painter.FillRectangle(new SolidBrush(Color.White), 0, 0, width, height);
+            using (SolidBrush white = new SolidBrush(Color.White))
+                painter.FillRectangle(white, 0, 0, width, height);
 
             // Degenerate input also includes a zero maximum. A flat range (min == max) would make
             // plotCoord divide by zero.
             if ((xSize == 0) || (ySize == 0) || (xMax == 0d) || (yMax == 0d) || (xMin == xMax) || (yMax == yMin))
+            {
+                painter.Dispose();
                 return imageBMP;
+            }
 
             Pen axisPen = new Pen(Color.Black, 1);
 
@@ -102,7 +106,8 @@ namespace PicPlotter
             // The olive line marks value 0. When 0 lies outside [yMin, yMax], it falls outside the
             // bitmap.
             yCoord = plotCoord(0, yMin, yMax, height, true, true);
-            painter.DrawLine(new Pen(Color.Olive), 0, yCoord, width, yCoord);
+            using (Pen olive = new Pen(Color.Olive))
+                painter.DrawLine(olive, 0, yCoord, width, yCoord);
 
             String msg = ((int)yMax).ToString() + "nm";
             Font font = new Font("Arial", 22);
@@ -132,6 +137,11 @@ namespace PicPlotter
                 prevyCoord = yCoord;
             }
 
+            painter.Dispose();
+            axisPen.Dispose();
+            lines.Dispose();
+            font.Dispose();
+            brush.Dispose();
             return imageBMP;
         }
 
@@ -163,7 +173,8 @@ namespace PicPlotter
             Graphics painter = Graphics.FromImage(imageBMP);
             painter.SmoothingMode = SmoothingMode.AntiAlias;
 
-            painter.FillRectangle(new SolidBrush(Color.White), 0, 0, width, height);
+            using (SolidBrush white = new SolidBrush(Color.White))
+                painter.FillRectangle(white, 0, 0, width, height);
             Pen axisPen = new Pen(Color.Black, 1);
 
 
@@ -198,6 +209,9 @@ namespace PicPlotter
                 painter.DrawEllipse(pt, xCoord - 1, yCoord - 1, 2, 2);
                 painter.DrawLine(axisPen, xCoord, height - BORDER - 3, xCoord, height - BORDER + 3);
             }
+            painter.Dispose();
+            axisPen.Dispose();
+            pt.Dispose();
             return imageBMP;
         }
 
@@ -227,7 +241,8 @@ namespace PicPlotter
             Graphics painter = Graphics.FromImage(imageBMP);
             painter.SmoothingMode = SmoothingMode.AntiAlias;
 
-            painter.FillRectangle(new SolidBrush(Color.White), 0, 0, width, height);
+            using (SolidBrush white = new SolidBrush(Color.White))
+                painter.FillRectangle(white, 0, 0, width, height);
             Pen axisPen = new Pen(Color.Black, 1);
             Pen pt = new Pen(Color.OrangeRed, 2);
             SolidBrush filler = new SolidBrush(Color.Black);
@@ -264,6 +279,10 @@ namespace PicPlotter
                 painter.DrawEllipse(pt, xCoord - 1, yCoord - 1, 2, 2);
                 painter.DrawLine(axisPen, xCoord, height - BORDER - 3, xCoord, height - BORDER + 3);
             }
+            painter.Dispose();
+            axisPen.Dispose();
+            pt.Dispose();
+            filler.Dispose();
             return imageBMP;
         }
 
