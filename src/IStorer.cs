@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Windows.Forms;
 
 namespace R
 {
@@ -27,12 +28,11 @@ namespace R
 
 		public static void storeImage(Image img, string path){
 			try{
-				// Always saves as BMP whatever the extension; a failure is passed on to the caller
-				// with the path that could not be written.
+				// Always saves as BMP whatever the extension; a failure is shown to the user.
 				img.Save(path, ImageFormat.Bmp);
 			}
 			catch(Exception e){
-				throw new IOException("Can't save the image to " + path, e);
+				MessageBox.Show("Can't save the image to " + path + "\n\n" + e.Message);
 			}
 		}
 	}

@@ -300,13 +300,21 @@ namespace R
 			sfDialog.DefaultExt = "xls";
 			if (sfDialog.ShowDialog() == DialogResult.OK)
 			{
-				Milanix.WOFile file = new Milanix.WOFile(sfDialog.FileName.ToCharArray(), Encoding.Default);
-				file.puts(text + "\n");
-				int arr_length = keys.GetLength(0);
-				// Each row is written as the key, a tab, then the value, after the header text
-				// lines.
-				for (int i = 0; i < arr_length; i++) file.puts(keys[i] + "\t" + values[i] + "\n");
-				file.close();
+				try
+				{
+					Milanix.WOFile file = new Milanix.WOFile(sfDialog.FileName.ToCharArray(), Encoding.Default);
+					file.puts(text + "\n");
+					int arr_length = keys.GetLength(0);
+					// Each row is written as the key, a tab, then the value, after the header text
+					// lines.
+					for (int i = 0; i < arr_length; i++) file.puts(keys[i] + "\t" + values[i] + "\n");
+					file.close();
+				}
+				catch (Exception e)
+				{
+					// A file that can't be created or written is reported to the user.
+					MessageBox.Show("Can't save the cut to " + sfDialog.FileName + "\n\n" + e.Message);
+				}
 			}
 		}
 

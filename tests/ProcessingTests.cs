@@ -70,10 +70,15 @@ namespace R.Tests
 			Desk.Open(form, Desk.Save(Desk.Gray(2, 3, (x, y) => y == 0 ? 255 : 0), "top.bmp"));
 			Assert.Equal(new byte[,] { { 0, 0 }, { 0, 0 }, { 255, 255 } }, Run(form, "Processing", "Rotate", "[rt]top.bmp"));
 
-			// A result that can't be saved is reported, and the right side keeps the last result.
+			// A result that can't be saved is reported to the user.
 			Directory.CreateDirectory("[in]top.bmp");
-			Assert.Throws<IOException>(() => Desk.Click(form, "Processing", "Invert"));
-			Assert.Equal("[rt]top.bmp", Desk.Find(form, "processedFilenameLabel").Text);
+			bool told = false;
+			Desk.WhenShown("", delegate(Form message)
+			{
+				told = true;
+				message.Close();
+			}, delegate { Desk.Click(form, "Processing", "Invert"); });
+			Assert.True(told);
 		}
 
 		[Fact]

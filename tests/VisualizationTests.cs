@@ -1,6 +1,4 @@
-using System;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -75,9 +73,14 @@ namespace R.Tests
 					});
 				};
 				saveCut(saved);
-				// A file that can't be created is reported.
-				Exception failure = Assert.Throws<TargetInvocationException>(() => saveCut(Path.Combine(saved + ".missing", "cut.txt")));
-				Assert.IsAssignableFrom<IOException>(failure.InnerException);
+				// A file that can't be created is reported to the user.
+				bool told = false;
+				Desk.WhenShown("", delegate(Form message)
+				{
+					told = true;
+					message.Close();
+				}, delegate { saveCut(Path.Combine(saved + ".missing", "cut.txt")); });
+				Assert.True(told);
 				view.Close();
 
 				string[] lines = File.ReadAllLines(saved, Encoding.Default);
