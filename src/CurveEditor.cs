@@ -276,10 +276,9 @@ namespace R{
     /// <param name="yE">coordinate of end pont</param>
     /// <returns></returns>
     public bool PreDrawConnector(int x0,int y0,int xE,int yE){
-      // The red preview goes on a copy. grayImage, which later detection reads, is left untouched.
-      // The previous preview is released, as the caller shows the new one in its place.
-      userImage.Dispose();
-      userImage=new Bitmap(grayImage);
+      // The red preview goes on a fresh copy, and the previous one is released, as the caller
+      // shows the new one in its place. grayImage, which later detection reads, is left untouched.
+      graycache2userImage();
       Graphics grapk=Graphics.FromImage(userImage);
       Pen red=new Pen(Color.Red);
       //user image is not important  and permanent
