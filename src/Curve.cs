@@ -76,9 +76,9 @@ namespace R
 			originalTopLeft.Y = topLeft.Y;
 
 			dots.Add(new Point(x, y));
-			// Only the first x seen for each row is kept in someDots.
-			if(!someDots.ContainsKey(y))
-				someDots.Add(y, x);
+			// Only the first x seen for each row is kept in firstXByY.
+			if(!firstXByY.ContainsKey(y))
+				firstXByY.Add(y, x);
 		}
 
 		public void addPoints(ArrayList points)
@@ -250,9 +250,9 @@ namespace R
 		private Point topLeft = new Point(64000,64000);
 		private Point botRght = new Point(0,0);
 		private ArrayList dots = null;
-		private Hashtable someDots = null;//for y stores the first x added
-		private int linenWidth = 0;
-		private int linenHeight = 0;
+		private Hashtable firstXByY = null;//for y stores the first x added
+		private int imageWidth = 0;
+		private int imageHeight = 0;
 		private bool isReference = false;
 		private Point refPoint = new Point(0, 0);
 
@@ -260,13 +260,13 @@ namespace R
 		{
 			Point point = getClosest(image, x0, y0, region);
 			// When no white pixel is found, dots stays null and isBuilt is false. Methods that use
-			// dots or someDots without checking isBuilt must not be called on such a curve.
+			// dots or firstXByY without checking isBuilt must not be called on such a curve.
 			if(point.X != -1)
 			{
-				linenHeight = image.Height;
-				linenWidth = image.Width;
+				imageHeight = image.Height;
+				imageWidth = image.Width;
 				dots = new ArrayList();
-				someDots = new Hashtable();
+				firstXByY = new Hashtable();
 				// Both traces start from the same point, so that point is added twice.
 				fillTop(image, point.X, point.Y);
 				fillBot(image, point.X, point.Y);	
@@ -392,7 +392,7 @@ namespace R
 		{
 			int res = -1;
 			if(topLeft.Y <= y && botRght.Y >= y)
-				res = (int)someDots[y];
+				res = (int)firstXByY[y];
 			return res;
 		}
 
@@ -402,7 +402,7 @@ namespace R
 			{
 				// Keeps the box inside the image. For example, with width 100 and botRght.X 95, dx
 				// = 10 becomes 4.
-				return Math.Min(dx, linenWidth - 1 - botRght.X);
+				return Math.Min(dx, imageWidth - 1 - botRght.X);
 			}
 			else if(dx < 0)//left
 			{
@@ -416,7 +416,7 @@ namespace R
 		{
 			if(dy > 0)//bottom
 			{
-				return Math.Min(dy, linenHeight - 1 - botRght.Y);
+				return Math.Min(dy, imageHeight - 1 - botRght.Y);
 			}
 			else if(dy < 0)//top
 			{
@@ -438,13 +438,13 @@ namespace R
 			topLeft.Y += dy;
 			botRght.Y += dy;
 
-			// The box, the dots and the first x of each row in someDots move together.
+			// The box, the dots and the first x of each row in firstXByY move together.
 			for(int i = 0; i < dots.Count; i++)
 				dots[i] = new Point(((Point)(dots[i])).X + dx, ((Point)(dots[i])).Y + dy);
 			Hashtable moved = new Hashtable();
-			foreach(DictionaryEntry row in someDots)
+			foreach(DictionaryEntry row in firstXByY)
 				moved.Add((int)row.Key + dy, (int)row.Value + dx);
-			someDots = moved;
+			firstXByY = moved;
 		}
 
 		public void restore()
