@@ -279,14 +279,14 @@ namespace R{
       // The red preview goes on a fresh copy, and the previous one is released, as the caller
       // shows the new one in its place. grayImage, which later detection reads, is left untouched.
       graycache2userImage();
-      Graphics grapk=Graphics.FromImage(userImage);
+      Graphics gr=Graphics.FromImage(userImage);
       Pen red=new Pen(Color.Red);
       //user image is not important  and permanent
       //important mutable image is graph ony!!!
-      grapk.DrawLine(red,x0,y0,xE,yE);
-      grapk.DrawEllipse(red,x0-3,y0-3,6,6);
-      grapk.DrawEllipse(red,xE-3,yE-3,6,6);
-      grapk.Dispose();red.Dispose();
+      gr.DrawLine(red,x0,y0,xE,yE);
+      gr.DrawEllipse(red,x0-3,y0-3,6,6);
+      gr.DrawEllipse(red,xE-3,yE-3,6,6);
+      gr.Dispose();red.Dispose();
       return true;
     }
 
@@ -299,12 +299,12 @@ namespace R{
     /// <param name="yE">coordinate of end pont</param>
     /// <returns></returns>
     public bool DrawConnector(int x0,int y0,int xE,int yE){
-      Graphics grPik=Graphics.FromImage(grayImage);
+      Graphics gr=Graphics.FromImage(grayImage);
       Pen white=new Pen(Color.FromArgb(255,255,255));
       // Pure white keeps the connector above WHITE_THRESH, so it counts as curve pixels when the
       // gray image is scanned again.
-      grPik.DrawLine(white,x0,y0,xE,yE);
-      grPik.Dispose();white.Dispose();
+      gr.DrawLine(white,x0,y0,xE,yE);
+      gr.Dispose();white.Dispose();
       graycache2userImage();
       return true;
     }
@@ -548,9 +548,9 @@ namespace R{
         MessageBox.Show("Choose a reference point first, please");
         return;
       }
-      Visualization f1=new Visualization();
-      f1.init(visEngine);
-      f1.ShowDialog();
+      Visualization visualization=new Visualization();
+      visualization.init(visEngine);
+      visualization.ShowDialog();
     }
 
     ////MOUSE EVENTS
