@@ -90,11 +90,9 @@ namespace R
 		{
 			if(img== null)
 				return null;
-			FImage f = new FImage(img.FastImage);
 			double[,,] wc = calculateWeights(img);
 			wc = smoothWeights(wc);
 			FImage result = restoreImage(img, wc);
-			wc = null;
 			return result;
 		}
 
@@ -320,7 +318,6 @@ namespace R
 				p = ((Shifter)shifters[dirIndex])(p);
 			}
 			double result = 0;
-			result = 0;
 			for (int i=0; i<npoints; i++)
 			{
 				weight = colorweight[i] / weightsum;
@@ -410,11 +407,11 @@ namespace R
 		/// </summary>
 		private int directionWeight(FImage image, Point center, int dirIndex)
 		{
-			byte ortogonalDirectionIndex = orthogonalDirection[dirIndex];
+			byte orthogonalIndex = orthogonalDirection[dirIndex];
 			// Estimator points lie 1 or 2 pixels from the center, which is why callers skip a
 			// 2-pixel border.
-			Point p1 = ((Estimator)estimators[(int)ortogonalDirectionIndex])(center, false);
-			Point p2 = ((Estimator)estimators[(int)ortogonalDirectionIndex])(center, true);
+			Point p1 = ((Estimator)estimators[orthogonalIndex])(center, false);
+			Point p2 = ((Estimator)estimators[orthogonalIndex])(center, true);
 			return (Math.Abs(image[p2.X, p2.Y]-image[p1.X, p1.Y]));
 		}
 
@@ -423,7 +420,7 @@ namespace R
 		/// </summary>
 		/// <param name="dirInd">arbitrary direction index</param>
 		/// <returns>opposite direction index</returns>
-		public byte orthogonalDiretionIndex(int dirInd)
+		public byte orthogonalDirectionIndex(int dirInd)
 		{
 			return orthogonalDirection[dirInd];
 		}

@@ -106,7 +106,7 @@ namespace R
 
                     Point point = new Point(x, y);
                     
-                    Int32 direction = averager.orthogonalDiretionIndex(maxIndex);
+                    Int32 direction = averager.orthogonalDirectionIndex(maxIndex);
                     Byte maxAvg = averager.directionMaxValue(img, direction, (int)IAverager.MIN_FRINGE_STEP, point);
 
                     if ((maxAvg == img.get(x, y)) && (maxAvg >= IHelper.WHITE_THRESH))
