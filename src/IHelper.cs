@@ -91,7 +91,7 @@ namespace R
             progress.Open();
 
 
-            bool[,] structElem = buildStucturalMatrix(maxStr);
+            bool[,] structElem = buildStructuralMatrix(maxStr);
 
 
             for (int i = 0; i < image.Width; i++)
@@ -181,7 +181,7 @@ namespace R
             progress.Open();
 
 
-            bool[,] structElem = buildStucturalMatrix(maxStr);
+            bool[,] structElem = buildStructuralMatrix(maxStr);
 
 
             for (int i = 0; i < image.Width; i++)
@@ -232,7 +232,7 @@ namespace R
         /// of 0 or less is treated as 1. For radius 1 the corners lie at distance 1.41 &gt; 1, so
         /// the mask is a plus shape of 5 cells.
         /// </summary>
-        private static bool[,] buildStucturalMatrix(int radius)
+        private static bool[,] buildStructuralMatrix(int radius)
         {
 
             radius = radius > 0 ? radius : 1;
@@ -253,7 +253,7 @@ namespace R
             }
 
             return retel;
-        }   // end uild structural matrix
+        }   // end build structural matrix
 
 
 
