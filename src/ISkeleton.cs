@@ -11,7 +11,7 @@ namespace R
     class ISkeleton
     {
 
-        #region debug582\black and white
+        #region black and white
 
 
         private static Byte JOINT_PIXEL = 254;
@@ -111,11 +111,11 @@ namespace R
 
                     if ((maxAvg == img.get(x, y)) && (maxAvg >= IHelper.WHITE_THRESH))
                     {
-                        resultImage.set(x, y, (Byte)255);
+                        resultImage.set(x, y, 255);
                         continue;
                     }
                     else
-                        resultImage.set(x, y, (Byte)0);
+                        resultImage.set(x, y, 0);
 
                 }
                 form.performStep();
@@ -128,9 +128,8 @@ namespace R
 
 
         /// <summary>
-        /// Counts pixels below WHITE_THRESH from startX. Once MIN_WIDTH such pixels are found, it
-        /// returns at the next one, so the result can be MIN_WIDTH + 1 only if… it returns the
-        /// count reached at that point. Non-positive MIN_WIDTH is treated as 1.
+        /// Counts pixels below WHITE_THRESH from startX to the row end, stopping at MIN_WIDTH, so
+        /// the result is never above MIN_WIDTH. Non-positive MIN_WIDTH is treated as 1.
         /// </summary>
         public static int verticalLineWidth(FImage image, int startX, int y, int MIN_WIDTH)
         {
@@ -242,7 +241,7 @@ namespace R
                     if (isLonely)
                     {
                         img.set(x, y, LONELY_PIXEL);
-                        result.set(x, y, (Byte)255);
+                        result.set(x, y, 255);
                     }
 
                 }
@@ -436,7 +435,7 @@ namespace R
         
         #endregion
 
-        #region debug582\centerline
+        #region centerline
 
         /// <summary>
         /// Puts a NODE_PIXEL at the middle of each bright horizontal run and writes 0 everywhere
