@@ -22,7 +22,7 @@ namespace PicPlotter
         /// </summary>
         public static int adjustSize(int size, int num)
         {
-            size = Math.Max(2 * PicPlotter.Plotter.BORDER + PPD * num, size);
+            size = Math.Max(2 * BORDER + PPD * num, size);
             return size;
         }
 
@@ -98,8 +98,6 @@ namespace PicPlotter
                 return imageBMP;
             }
 
-            Pen axisPen = new Pen(Color.Black, 1);
-
             int xCoord = 0, yCoord = 0;
 
 
@@ -138,7 +136,6 @@ namespace PicPlotter
             }
 
             painter.Dispose();
-            axisPen.Dispose();
             lines.Dispose();
             font.Dispose();
             brush.Dispose();
@@ -290,33 +287,33 @@ namespace PicPlotter
         /// Returns 0 for an empty array. The plot methods treat a zero maximum as degenerate and do
         /// not draw.
         /// </summary>
-        private static double max(Double[] arrray)
+        private static double max(Double[] array)
         {
-            int size = arrray.GetLength(0);
+            int size = array.GetLength(0);
             if (size < 1)
                 return 0;
 
-            Double max = arrray[0];
+            Double max = array[0];
 
             // Starting at i = 0 compares the first element with itself, which is harmless.
             for (int i = 0; i < size; i++)
-                max = max < arrray[i] ? arrray[i] : max;
+                max = max < array[i] ? array[i] : max;
             return max;
         }
 
         /// <summary>
         /// Returns 0 for an empty array, which mirrors max.
         /// </summary>
-        private static double min(Double[] arrray)
+        private static double min(Double[] array)
         {
-            int size = arrray.GetLength(0);
+            int size = array.GetLength(0);
             if (size < 1)
                 return 0;
 
-            Double min = arrray[0];
+            Double min = array[0];
 
             for (int i = 0; i < size; i++)
-                min = min > arrray[i] ? arrray[i] : min;
+                min = min > array[i] ? array[i] : min;
             return min;
         }
     }
