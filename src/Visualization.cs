@@ -122,7 +122,7 @@ namespace R
 			horThumbArea.Image = userThumb;
 			horSpin.Minimum = 0;
 			// The maximum is Height-1 so every selectable value is a valid pixel row.
-			horSpin.Maximum = (decimal)(picArea.Image.Height-1);
+			horSpin.Maximum = picArea.Image.Height-1;
 			horSpin.Value = 0;
 			horBar.Minimum = 0;
 			horBar.Maximum = picArea.Image.Height-1;
@@ -133,7 +133,7 @@ namespace R
 			verThumbArea.Image = userThumb;
 			verSpin.Minimum = 0;
 			// The maximum is Width-1 so every selectable value is a valid pixel column.
-			verSpin.Maximum = (decimal)(picArea.Image.Width-1);
+			verSpin.Maximum = picArea.Image.Width-1;
 			verSpin.Value = 0;
 			verBar.Minimum = 0;
 			verBar.Maximum = picArea.Image.Width-1;
@@ -189,7 +189,7 @@ namespace R
 			canvas.Dispose();
 			// The unmarked copy stays, since the other thumb box may still show it.
 			if (verThumbArea.Image != userThumb) verThumbArea.Image.Dispose();
-			verThumbArea.Image = (Image)thumbmap;
+			verThumbArea.Image = thumbmap;
 		}
 
 		private void draw_horCut()
@@ -205,7 +205,7 @@ namespace R
 				canvas.DrawLine(pen, 0, px_cut_value, thumbmap.Width-1, px_cut_value);
 			canvas.Dispose();
 			if (horThumbArea.Image != userThumb) horThumbArea.Image.Dispose();
-			horThumbArea.Image = (Image)thumbmap;
+			horThumbArea.Image = thumbmap;
 		}
 
 		/// <summary>
@@ -356,7 +356,7 @@ namespace R
 			optlengthdiffLabel.Text = engine.optlengthdiffNM(x, y).ToString();
 		}
 
-		private void tableLayoutPanel7_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+		private void horcutPanelLayout_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 		
 		}
@@ -818,7 +818,7 @@ namespace R
             this.horcutPanelLayout.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
             this.horcutPanelLayout.Size = new System.Drawing.Size(244, 497);
             this.horcutPanelLayout.TabIndex = 0;
-            this.horcutPanelLayout.Paint += new System.Windows.Forms.PaintEventHandler(this.tableLayoutPanel7_Paint);
+            this.horcutPanelLayout.Paint += new System.Windows.Forms.PaintEventHandler(this.horcutPanelLayout_Paint);
             // 
             // horcutThumbLayout
             // 
