@@ -35,7 +35,7 @@ namespace R
             this.leftColumnLayout = new System.Windows.Forms.TableLayoutPanel();
             this.toolsGroupBox = new System.Windows.Forms.GroupBox();
             this.toolsLayout = new System.Windows.Forms.TableLayoutPanel();
-            this.button1 = new System.Windows.Forms.Button();
+            this.reinitButton = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.schemeLayout = new System.Windows.Forms.TableLayoutPanel();
             this.aField = new System.Windows.Forms.TextBox();
@@ -56,7 +56,7 @@ namespace R
             this.connectorToolRadio = new System.Windows.Forms.RadioButton();
             this.referenceFringeRadio = new System.Windows.Forms.RadioButton();
             this.measurementRadio = new System.Windows.Forms.RadioButton();
-            this.button2 = new System.Windows.Forms.Button();
+            this.resultButton = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
@@ -123,8 +123,8 @@ namespace R
             this.leftColumnLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.leftColumnLayout.Controls.Add(this.restoreButton, 0, 0);
             this.leftColumnLayout.Controls.Add(this.toolsGroupBox, 0, 3);
-            this.leftColumnLayout.Controls.Add(this.button1, 0, 1);
-            this.leftColumnLayout.Controls.Add(this.button2, 0, 2);
+            this.leftColumnLayout.Controls.Add(this.reinitButton, 0, 1);
+            this.leftColumnLayout.Controls.Add(this.resultButton, 0, 2);
             this.leftColumnLayout.Controls.Add(this.groupBox1, 0, 4);
             this.leftColumnLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             this.leftColumnLayout.Location = new System.Drawing.Point(3, 3);
@@ -172,18 +172,18 @@ namespace R
             this.toolsLayout.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.toolsLayout.Size = new System.Drawing.Size(62, 190);
             this.toolsLayout.TabIndex = 0;
-            this.toolsLayout.Paint += new System.Windows.Forms.PaintEventHandler(this.tableLayoutPanel5_Paint);
+            this.toolsLayout.Paint += new System.Windows.Forms.PaintEventHandler(this.toolsLayout_Paint);
             // 
-            // button1
+            // reinitButton
             // 
-            this.button1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button1.Location = new System.Drawing.Point(3, 33);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(68, 24);
-            this.button1.TabIndex = 2;
-            this.button1.Text = "Reinit";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.reinitButton.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.reinitButton.Location = new System.Drawing.Point(3, 33);
+            this.reinitButton.Name = "reinitButton";
+            this.reinitButton.Size = new System.Drawing.Size(68, 24);
+            this.reinitButton.TabIndex = 2;
+            this.reinitButton.Text = "Reinit";
+            this.reinitButton.UseVisualStyleBackColor = true;
+            this.reinitButton.Click += new System.EventHandler(this.reinitButton_Click);
             // 
             // groupBox1
             // 
@@ -223,7 +223,7 @@ namespace R
             this.schemeLayout.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.schemeLayout.Size = new System.Drawing.Size(62, 186);
             this.schemeLayout.TabIndex = 0;
-            this.schemeLayout.Paint += new System.Windows.Forms.PaintEventHandler(this.tableLayoutPanel6_Paint);
+            this.schemeLayout.Paint += new System.Windows.Forms.PaintEventHandler(this.schemeLayout_Paint);
             // 
             // aField
             // 
@@ -448,17 +448,17 @@ namespace R
             this.measurementRadio.UseVisualStyleBackColor = true;
             this.measurementRadio.CheckedChanged += new System.EventHandler(this.measurementRadio_CheckedChanged);
             // 
-            // button2
+            // resultButton
             // 
-            this.button2.BackgroundImage = global::R.Properties.Resources.result_button;
-            this.button2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.button2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button2.Location = new System.Drawing.Point(3, 63);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(68, 24);
-            this.button2.TabIndex = 3;
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.resultButton.BackgroundImage = global::R.Properties.Resources.result_button;
+            this.resultButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+            this.resultButton.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.resultButton.Location = new System.Drawing.Point(3, 63);
+            this.resultButton.Name = "resultButton";
+            this.resultButton.Size = new System.Drawing.Size(68, 24);
+            this.resultButton.TabIndex = 3;
+            this.resultButton.UseVisualStyleBackColor = true;
+            this.resultButton.Click += new System.EventHandler(this.resultButton_Click);
             // 
             // label1
             // 
@@ -575,8 +575,8 @@ namespace R
         private System.Windows.Forms.RadioButton delRadio;
         private System.Windows.Forms.RadioButton connectorToolRadio;
         private System.Windows.Forms.RadioButton referenceFringeRadio;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button reinitButton;
+        private System.Windows.Forms.Button resultButton;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.TableLayoutPanel schemeLayout;
         private System.Windows.Forms.Label label1;

@@ -140,7 +140,7 @@ namespace R
                 pictureArea.Image = curveEditor.ResultBmp;
         }
 
-        private void tableLayoutPanel5_Paint(object sender, PaintEventArgs e)
+        private void toolsLayout_Paint(object sender, PaintEventArgs e)
         {
 
         }
@@ -205,19 +205,19 @@ namespace R
             pictureArea.Cursor = measurement_tool.getCursor();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void reinitButton_Click(object sender, EventArgs e)
         {
             if (curveEditor.DiscardAllChanges())
                 pictureArea.Image = curveEditor.ResultBmp;
             refreshCurveCount(curveEditor.Count);
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void resultButton_Click(object sender, EventArgs e)
         {
             curveEditor.generateVisualization(project);
         }
 
-        private void tableLayoutPanel6_Paint(object sender, PaintEventArgs e)
+        private void schemeLayout_Paint(object sender, PaintEventArgs e)
         {
 
         }

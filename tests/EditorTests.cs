@@ -144,7 +144,7 @@ namespace R.Tests
 			Drag(edit, 25, 20, 25, 20);
 			Assert.Equal("2 curves loaded", Status(edit));
 
-			((Button)Desk.Find(edit, "button1")).PerformClick();
+			((Button)Desk.Find(edit, "reinitButton")).PerformClick();
 			Assert.Equal(3, Desk.Field<CurveEditor>(edit, "curveEditor").Count);
 			Assert.True(White(edit, 25, 20));
 		}

@@ -13,7 +13,7 @@ namespace R.Tests
 	{
 		static void Result(UserEdit edit, string title, System.Action<Form> use)
 		{
-			Desk.WhenShown(title, use, delegate { ((Button)Desk.Find(edit, "button2")).PerformClick(); });
+			Desk.WhenShown(title, use, delegate { ((Button)Desk.Find(edit, "resultButton")).PerformClick(); });
 		}
 
 		[Fact]
