@@ -140,12 +140,12 @@ namespace R
                 // Every call builds a new Bitmap, which the caller owns and should dispose.
                 Bitmap ret = new Bitmap(width, height);
                 byte grey = 0;
-                for (int v = 0; v < width; v++)
+                for (int x = 0; x < width; x++)
                 {
                     for (int y = 0; y < height; y++)
                     {
-                        grey = fastImage[v, y];
-                        ret.SetPixel(v, y, Color.FromArgb(grey, grey, grey));
+                        grey = fastImage[x, y];
+                        ret.SetPixel(x, y, Color.FromArgb(grey, grey, grey));
                     }
                 }
                 return ret;
@@ -170,12 +170,12 @@ namespace R
             {
                 Bitmap ret = new Bitmap(width, height);
                 byte grey = 0;
-                for (int v = 0; v < width; v++)
+                for (int x = 0; x < width; x++)
                 {
                     for (int y = 0; y < height; y++)
                     {
-                        grey = fastImage[v, y];
-                        ret.SetPixel(v, y, Color.FromArgb(grey, grey, grey));
+                        grey = fastImage[x, y];
+                        ret.SetPixel(x, y, Color.FromArgb(grey, grey, grey));
                     }
                 }
                 return ret;
@@ -184,14 +184,14 @@ namespace R
             {
                 if (value != null)
                 {
-                    Bitmap BMP = new Bitmap(value);
-                    width = BMP.Width;
-                    height = BMP.Height;
+                    Bitmap bmp = new Bitmap(value);
+                    width = bmp.Width;
+                    height = bmp.Height;
                     fastImage = new byte[width, height];
                     for (int x = 0; x < width; x++)
                         for (int y = 0; y < height; y++)
-                            fastImage[x, y] = BMP.GetPixel(x, y).R;
-                    BMP.Dispose();
+                            fastImage[x, y] = bmp.GetPixel(x, y).R;
+                    bmp.Dispose();
                 }
             }
         }
@@ -225,9 +225,9 @@ namespace R
                 double[] hist = new double[256];
                 // Counts how many pixels have each gray value; the counts add up to Width *
                 // Height.
-                for (int i = 0; i < Width; i++)
-                    for (int i2 = 0; i2 < Height; i2++)
-                        hist[get(i, i2)]++;
+                for (int x = 0; x < Width; x++)
+                    for (int y = 0; y < Height; y++)
+                        hist[get(x, y)]++;
                 return hist;
             }
         }
