@@ -208,11 +208,10 @@ namespace R
 
 		private void scenarioEditHandler(Object sender, EventArgs ea)
 		{
-			System.Windows.Forms.DialogResult dr;
 			PipelineForm pf = new PipelineForm();
 			pf.setPipeline(this.p);
 			pf.setImage(this.picOriginal.Image);
-			dr = pf.ShowDialog();
+			pf.ShowDialog();
 			// The edited pipeline replaces the current one only when the dialog reports it was
 			// saved; closing without saving keeps the old scenario.
 			if(pf.Saved)this.p=pf.getPipeline();
@@ -457,7 +456,7 @@ namespace R
 		/// </summary>
 		private void swapDocumentHandler(Object sender, EventArgs ea)
 		{
-			Object bmpTmp;
+			Image bmpTmp;
 			String tmp;
 			BasePicture tmpPic;
 
@@ -466,13 +465,10 @@ namespace R
 			// The left image is captured before the first showImage overwrites it, otherwise both
 			// sides would end up with the processed image.
 			showImage(this.picProcessed.Image, this.processedFilenameLabel.Text, true);
-			showImage((Image)bmpTmp, tmp, false);
-			bmpTmp = null;
-			tmp = null;
+			showImage(bmpTmp, tmp, false);
 			tmpPic = this.imageOriginal;
 			this.imageOriginal = this.imageProcessed;
 			this.imageProcessed = tmpPic;
-			tmpPic = null;
 		}
 
 		/// <summary>
