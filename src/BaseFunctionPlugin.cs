@@ -35,8 +35,8 @@ namespace R
 				string d=value;
 				// An empty value means the current directory; otherwise a trailing backslash is
 				// appended so the path names a folder.
-				if(d.Length==0) d=new String(@".\".ToCharArray());
-				else if	(d[d.Length-1]!='\\') d=new String((d+"\\").ToCharArray());
+				if(d.Length==0) d=@".\";
+				else if	(d[d.Length-1]!='\\') d=d+"\\";
 						
 				DirectoryInfo di=new DirectoryInfo(d);	
 				if(!Directory.Exists(d))

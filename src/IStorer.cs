@@ -13,17 +13,17 @@ namespace R
 		public static string getFolder(string path){
 			int i=path.LastIndexOf('\\');
 			if (i==-1) return null;
-			return new string(path.ToCharArray(0, i+1));
+			return path.Substring(0, i+1);
 		}
 		/// <summary>
 		/// Puts the prefix between the folder and the file name, e.g. "C:\a\b.bmp" with "x_" gives
 		/// "C:\a\x_b.bmp".
 		/// </summary>
-		public static string addPrefix(string path, string suffix){
+		public static string addPrefix(string path, string prefix){
 			DirectoryInfo di=new DirectoryInfo(path);
 			string folder=getFolder(path);
 			folder=(folder==null)?"":folder;
-			return new string((folder+suffix+di.Name).ToCharArray());
+			return folder+prefix+di.Name;
 		}
 
 		public static void storeImage(Image img, string path){

@@ -14,7 +14,7 @@ namespace R{
 			Progress.reset(files.Length);
 			Progress.Open();
 			foreach(string path in files) {
-				products.Add(new BasePicture(@path));
+				products.Add(new BasePicture(path));
 				Progress.performStep();
 			}
 			Progress.Close();
