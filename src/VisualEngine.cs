@@ -89,12 +89,12 @@ namespace R{
 		}
     
 		private void estimateRefValues(ArrayList curves, int refIndex){
-			Curve tmp=(Curve)curves[refIndex];
+			Curve refCurve=(Curve)curves[refIndex];
 			ProgressForm pf=new ProgressForm();
 			pf.Title="Reference values";
 			pf.reset(field.GetLength(1));
 			pf.Open();
-			Point refPoint=tmp.RefPoint;	    
+			Point refPoint=refCurve.RefPoint;	    
 			int xx=0;
 			double opt=0;
 
