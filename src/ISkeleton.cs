@@ -86,7 +86,7 @@ namespace R
                 {
                     double maxVal = 0;
                     int maxIndex = 0;
-                    for (int i = 0; i < 8; i++)
+                    for (int i = 0; i < IAverager.DIRSNUM; i++)
                     {
                         if (maxVal < weights[i, x, y])
                         {
@@ -241,7 +241,7 @@ namespace R
                     if (isLonely)
                     {
                         img.set(x, y, LONELY_PIXEL);
-                        result.set(x, y, 255);
+                        result.set(x, y, IHelper.WHITE);
                     }
 
                 }
