@@ -137,10 +137,7 @@ namespace R{
             x=newx-1;
           }
         }
-      // The bitmaps of the previous image are released; the caller shows the new ones.
-      if(grayImage!=null){grayImage.Dispose();userImage.Dispose();}
-      grayImage=BuildGrayImage();
-      userImage=new Bitmap(grayImage);
+      rebuildImages();
       //initializa right panel
       x0=0;y0=0;xE=0;yE=0;
       CurveSelected=false;
@@ -232,6 +229,16 @@ namespace R{
       }
       progForm.Close();
       return grayImg;
+    }
+
+    /// <summary>
+    /// Draws the curves into a new gray image and its user copy. The previous pair is released,
+    /// as the caller shows the new one in its place.
+    /// </summary>
+    void rebuildImages(){
+      if(grayImage!=null){grayImage.Dispose();userImage.Dispose();}
+      grayImage=BuildGrayImage();
+      userImage=new Bitmap(grayImage);
     }
 
     /// <summary>
@@ -382,11 +389,9 @@ namespace R{
       //just delete it from list
       curves.RemoveAt(SelectedIndex);
       // now rebuilt image
-      grayImage.Dispose();userImage.Dispose();
-      grayImage=BuildGrayImage();
+      rebuildImages();
       // RemoveAt shifts every later curve down one index, so the stored selection can no longer be
       // used and is cleared.
-      userImage=new Bitmap(grayImage);
       //after all initializa
       SelectedIndex=-1;
       CurveSelected=false;
@@ -502,9 +507,7 @@ namespace R{
 
     public void Restore(){
       for(int i=0;i<curves.Count;i++)        ((Curve)curves[i]).restore();
-      grayImage.Dispose();userImage.Dispose();
-      grayImage=BuildGrayImage();
-      userImage=new Bitmap(grayImage);
+      rebuildImages();
     }
 
     public void setReferenceCurve(int idx, Point refPoint){
