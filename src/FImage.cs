@@ -164,34 +164,18 @@ namespace R
             }
         }
 
+        /// <summary>
+        /// The same picture as Bmp; a set image is read through a Bitmap copy of it.
+        /// </summary>
         public Image Img
         {
-            get
-            {
-                Bitmap ret = new Bitmap(width, height);
-                byte grey = 0;
-                for (int x = 0; x < width; x++)
-                {
-                    for (int y = 0; y < height; y++)
-                    {
-                        grey = fastImage[x, y];
-                        ret.SetPixel(x, y, Color.FromArgb(grey, grey, grey));
-                    }
-                }
-                return ret;
-            }
+            get { return Bmp; }
             set
             {
                 if (value != null)
                 {
-                    Bitmap bmp = new Bitmap(value);
-                    width = bmp.Width;
-                    height = bmp.Height;
-                    fastImage = new byte[width, height];
-                    for (int x = 0; x < width; x++)
-                        for (int y = 0; y < height; y++)
-                            fastImage[x, y] = bmp.GetPixel(x, y).R;
-                    bmp.Dispose();
+                    using (Bitmap bmp = new Bitmap(value))
+                        Bmp = bmp;
                 }
             }
         }
